@@ -1,0 +1,69 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+
+namespace DB.Api.Collections
+{
+    /// <summary>
+    /// Read-only view over the model's current warnings.
+    /// </summary>
+    public class Warnings : IReadOnlyList<Warning>, IDisposable
+    {
+        private SKETCHLib.Sketch m_skModel;
+
+        public Warning this[int index]
+        {
+            get
+            {
+                // A null warning from the engine is returned as null instead of being wrapped.
+                SKETCHLib.SketchDWarning skWarn = m_skModel.GetWarningFromIndex(index);
+                if (skWarn == null)
+                    return null;
+
+                return new Warning(skWarn);
+            }
+        }
+
+        public int Count
+        {
+            get
+            {
+                if (m_skModel != null)
+                    return m_skModel.GetNumberOfWarnings();
+
+                return 0;
+            }
+        }
+
+        public IEnumerator<Warning> GetEnumerator()
+        {
+            // Count is read again each step, so warnings raised during enumeration may be
+            // included.
+            for (int i = 0; i < Count; i++)
+            {
+                yield return this[i];
+            }
+        }
+
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
+        }
+
+        internal Warnings(SKETCHLib.Sketch skModel)
+        { m_skModel = skModel; }
+
+        #region IDisposable Support
+        public void Dispose()
+        {
+            if (m_skModel != null)
+            {
+                // This releases the model object itself. Other wrappers sharing its runtime
+                // wrapper lose it too.
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_skModel);
+                m_skModel = null;
+            }
+        }
+        #endregion
+    }
+}
