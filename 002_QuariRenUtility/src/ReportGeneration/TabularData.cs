@@ -225,9 +225,8 @@ namespace QuariRen.Utility.ReportGeneration
                 string htmlcolhdr, htmlcolclose;
                 string[] thisrow = this.GetTableRow(row);
 
-                // Null and empty both mean no style here; a null value goes to the else branch and
-                // writes an empty style attribute.
-                if (this.RowStyles[row] == "")
+                // Null and empty both mean no style here.
+                if (string.IsNullOrEmpty(this.RowStyles[row]))
                     htmlrow.Append(@"<tr>");
                 else
                     htmlrow.Append(@"<tr style=""" + this.RowStyles[row] + @""">");
