@@ -443,4 +443,16 @@ namespace DB.Api
 		HvacSystemModeller = 3,
 		DataAnalysis = 4
 	}
+
+	public enum EPPolygonPointType
+	{
+		InclusivesAndExclusives = 0,
+		Triangulated = 1
+	}
+
+	public enum PolyType
+	{
+		Polygon = 0,
+		TriangulatedPolygon = 1
+	}
 }

@@ -1181,6 +1181,17 @@ namespace DB.Api
       {
         DrawingBitmapSelected();
       }
+
+      /// <summary>
+      ///   Releases unmanaged resources.
+      /// </summary>
+      public void Dispose()
+      {
+        // Guard so the release below runs at most once per instance.
+        if (m_skModule == null) return;
+        Marshal.ReleaseComObject(m_skModule);
+        m_skModule = null;
+      }
     }
 
     /// <summary>
@@ -1239,6 +1250,17 @@ namespace DB.Api
       void OnFileSelected()
       {
         FileSelected();
+      }
+
+      /// <summary>
+      ///   Releases unmanaged resources.
+      /// </summary>
+      public void Dispose()
+      {
+        // Guard so the release below runs at most once per instance.
+        if (m_skModule == null) return;
+        Marshal.ReleaseComObject(m_skModule);
+        m_skModule = null;
       }
     }
 
@@ -1784,6 +1806,17 @@ namespace DB.Api
       void OnZoneSelected(int index)
       {
         ZoneSelected(index);
+      }
+
+      /// <summary>
+      ///   Releases unmanaged resources.
+      /// </summary>
+      public void Dispose()
+      {
+        // Guard so the release below runs at most once per instance.
+        if (m_skModule == null) return;
+        Marshal.ReleaseComObject(m_skModule);
+        m_skModule = null;
       }
     }
 

@@ -1,0 +1,136 @@
+// Stands in for the host's SKETCHLib module, which is not rebuilt: plain state that the host's part
+// fills, and host work recorded and answered as done.
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+
+namespace SKETCHLib
+{
+    /// <summary>
+    /// Shared by every stand-in object: its attributes, data objects and tables, and the host work
+    /// asked of it.
+    /// </summary>
+    public class SketchDObject
+    {
+        public Dictionary<string, string> Attributes = new Dictionary<string, string>();
+        public List<SketchDDataObject> HardAttributes = new List<SketchDDataObject>();
+        public List<SketchDDataObject> AttributeDataObjects = new List<SketchDDataObject>();
+        public List<SketchDTable> Tables = new List<SketchDTable>();
+
+        /// <summary>
+        /// Each call of host work that is not rebuilt, as "Name(arg,arg)".
+        /// </summary>
+        public List<string> Calls = new List<string>();
+
+        /// <summary>
+        /// Notes a call of host work that is not rebuilt and answers it as done (the host's true).
+        /// </summary>
+        protected short Record(string call, params object[] args)
+        {
+            Calls.Add(call + "(" + string.Join(",", args) + ")");
+            return -1;
+        }
+
+        protected static short Flag(bool value) => (short)(value ? -1 : 0);
+
+        protected static T At<T>(List<T> list, int index) where T : class =>
+            list != null && index >= 0 && index < list.Count ? list[index] : null;
+
+        protected static short Remove<T>(List<T> list, int index) where T : class
+        {
+            if (At(list, index) == null) return 0;
+            list.RemoveAt(index);
+            return -1;
+        }
+
+        /// <summary>
+        /// Makes a model object current through the host module; 0 when the model does not hold it.
+        /// </summary>
+        protected static short Select(object target) => Sketch.Current?.Select(target) ?? 0;
+
+        public short IsSelected() => Flag(Sketch.Current != null && Sketch.Current.Selected == this);
+
+        #region Attributes
+
+        public void AddAttribute(string name, string value) => Attributes[name] = value;
+
+        public int SetAttribute(string name, string value)
+        {
+            if (!Attributes.ContainsKey(name)) return 0;
+            Attributes[name] = value;
+            return -1;
+        }
+
+        public string GetAttribute(string name) => Attributes.TryGetValue(name, out var value) ? value : "";
+
+        public int GetIntegerAttribute(string name) => int.TryParse(GetAttribute(name), out var value) ? value : 0;
+
+        public short IsAttributeTrue(string name) =>
+            Flag(GetIntegerAttribute(name) != 0 || GetAttribute(name).ToLowerInvariant() == "true");
+
+        public int GetNumberOfHardAttributes() => HardAttributes.Count;
+        public SketchDDataObject GetHardAttributeFromIndex(int index) => At(HardAttributes, index);
+        public int GetNumberOfAttributeDataObjects() => AttributeDataObjects.Count;
+        public SketchDDataObject GetAttributeDataObjectFromIndex(int index) => At(AttributeDataObjects, index);
+        public SketchDDataObject GetAttributeDataObjectFromName(string name) => AttributeDataObjects.FirstOrDefault(d => d.Name == name);
+
+        #endregion
+
+        #region Tables
+
+        /// <summary>
+        /// Null when a table of that name is there already.
+        /// </summary>
+        public SketchDTable AddTable(string tableName, int fieldCount)
+        {
+            if (GetTable(tableName) != null) return null;
+            var table = new SketchDTable(tableName, fieldCount);
+            Tables.Add(table);
+            return table;
+        }
+
+        /// <summary>
+        /// The host reads the table's structure from its own file format; here the table is added
+        /// empty once the file is found.
+        /// </summary>
+        public int AddTableFromFile(string tableName, string filePath)
+        {
+            if (!File.Exists(filePath)) return 0;
+            Tables.Add(new SketchDTable(tableName, 0));
+            return Record(nameof(AddTableFromFile), tableName, filePath);
+        }
+
+        public SketchDTable GetTable(string tableName) => Tables.FirstOrDefault(t => t.Name == tableName);
+        public int RemoveTable(string tableName) => Flag(Tables.Remove(GetTable(tableName)));
+        public void RemoveAllTables() => Tables.Clear();
+
+        public int ClearTable(string tableName)
+        {
+            var table = GetTable(tableName);
+            if (table == null) return 0;
+            table.Records.Clear();
+            return -1;
+        }
+
+        public SketchDTable CopyTable(string srcTableName, string dstTableName)
+        {
+            var table = GetTable(srcTableName)?.Copy(dstTableName);
+            if (table != null) Tables.Add(table);
+            return table;
+        }
+
+        /// <summary>
+        /// Puts a copy of the named table into the target's tables, replacing one of that name.
+        /// </summary>
+        protected int CopyTableTo(SketchDObject target, string tableName)
+        {
+            var table = GetTable(tableName);
+            if (table == null) return 0;
+            target.RemoveTable(tableName);
+            target.Tables.Add(table.Copy(tableName));
+            return -1;
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,66 @@
+// Stands in for the host's SKETCHLib module, which is not rebuilt: the host's event delegates that
+// the type library embedded in SKETCHLib.cs does not hold, in its style.
+namespace SKETCHLib
+{
+    public delegate void _DSketchEvents_DrawingBitmapSelectedEventHandler();
+    public delegate void _DSketchEvents_FileSelectedEventHandler();
+    public delegate void _DSketchEvents_SolarTimeEventHandler(string time);
+    public delegate void _DSketchEvents_ClippingPlaneOrientationSwitchedEventHandler();
+    public delegate void _DSketchEvents_QuantityMeasuredEventHandler(double value);
+    public delegate void _DSketchEvents_UpdateCursorPositionEventHandler(double xCoordinate, double yCoordinate, double zCoordinate);
+    public delegate void _DSketchEvents_UpdateRedoMenuEntryEventHandler(int entry);
+    public delegate void _DSketchEvents_UpdateUndoMenuEntryEventHandler(int entry);
+    public delegate void _DSketchEvents_WarningConditionEventHandler();
+    public delegate void _DSketchEvents_ErrorConditionEventHandler(int errorCode);
+    public delegate void _DSketchEvents_EscapeKeyPressedEventHandler();
+    public delegate void _DSketchEvents_ViewChangedEventHandler(short newViewType);
+    public delegate void _DSketchEvents_DecompositionLevelChangedEventHandler(short newLevel);
+    public delegate void _DSketchEvents_MiddleMouseButtonUpEventHandler();
+    public delegate void _DSketchEvents_MiddleMouseButtonDownEventHandler();
+    public delegate void _DSketchEvents_RightMouseButtonDownEventHandler();
+    public delegate void _DSketchEvents_ConstructionLineSelectedEventHandler();
+    public delegate void _DSketchEvents_RefreshNavigatorEventHandler();
+    public delegate void _DSketchEvents_MoveEndEventHandler();
+    public delegate void _DSketchEvents_MoveBeginEventHandler();
+    public delegate void _DSketchEvents_CopyEndEventHandler();
+    public delegate void _DSketchEvents_CopyBeginEventHandler();
+    public delegate void _DSketchEvents_HelpRequestedEventHandler();
+    public delegate void _DSketchEvents_NullSelectionEventHandler();
+    public delegate void _DSketchEvents_ZoneObjectSelectedEventHandler();
+    public delegate void _DSketchEvents_LoadAttributesEventHandler();
+    public delegate void _DSketchEvents_ViewRotatingEventHandler();
+    public delegate void _DSketchEvents_ProgressBeginEventHandler(int process);
+    public delegate void _DSketchEvents_ProgressStageEventHandler(int progress);
+    public delegate void _DSketchEvents_ProgressEndEventHandler();
+    public delegate void _DSketchEvents_ClearedSelectedObjectsEventHandler();
+    public delegate void _DSketchEvents_ZoningCompletedEventHandler();
+    public delegate void _DSketchEvents_HvacLoopComponentSelectedEventHandler(int index);
+    public delegate void _DSketchEvents_HvacLoopConnectionSelectedEventHandler(int index);
+    public delegate void _DSketchEvents_HvacZoneSelectedEventHandler(int index);
+    public delegate void _DSketchEvents_HvacZoneComponentSelectedEventHandler(int index);
+    public delegate void _DSketchEvents_HvacZoneSubComponentSelectedEventHandler(int index);
+    public delegate void _DSketchEvents_HvacZoneGroupSelectedEventHandler(int index);
+    public delegate void _DSketchEvents_HvacSubLoopConnectionSelectedEventHandler(int index);
+    public delegate void _DSketchEvents_HvacSubLoopSubComponentSelectedEventHandler(int index);
+    public delegate void _DSketchEvents_HvacSubLoopComponentSelectedEventHandler(int index);
+    public delegate void _DSketchEvents_HvacSubLoopSelectedEventHandler(int index);
+    public delegate void _DSketchEvents_HvacLoopSelectedEventHandler(int index);
+    public delegate void _DSketchEvents_PlaneSelectedEventHandler(int index);
+    public delegate void _DSketchEvents_ComponentBlockSelectedEventHandler(int index);
+    public delegate void _DSketchEvents_OpeningSelectedEventHandler(int index);
+    public delegate void _DSketchEvents_SurfaceSelectedEventHandler(int index);
+    public delegate void _DSketchEvents_ZoneSelectedEventHandler(int index);
+    public delegate void _DSketchEvents_LmaCalculationCompletedEventHandler();
+    public delegate void _DSketchEvents_ComfortCalculationCompletedEventHandler();
+    public delegate void _DSketchEvents_MonitorCellSelectedEventHandler();
+    public delegate void _DSketchEvents_GridRegionSelectedEventHandler();
+    public delegate void _DSketchEvents_RunCompletedEventHandler();
+    public delegate void _DSketchEvents_MemoryRequirementsEventHandler(int numberOfXCells, int numberOfYCells, int numberOfZCells, int memoryRequired, int availablePhysicalMemory, double maximumAspectRatio);
+    public delegate void _DSketchEvents_ResidualsEventHandler(int iterationCount, double UComponentResidual, double VComponentResidual, double WComponentResidual, double TemperatureResidual, double TurbulenceKEResidual, double TurbulenceDissResidual, double MassResidual);
+    public delegate void _DSketchEvents_LogEventHandler(ref string log);
+    public delegate void _DSketchEvents_MeshingCompletedEventHandler(int errorCode);
+    public delegate void _DSketchEvents_MeshingProgressEventHandler(int progress);
+    public delegate void _DSketchEvents_MeshingStartedEventHandler();
+    public delegate void _DSketchEvents_MeshSliceSelectedEventHandler();
+    public delegate void _DSketchEvents_AuxCalculationLogEventHandler(ref string log);
+}
