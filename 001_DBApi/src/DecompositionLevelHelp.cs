@@ -57,10 +57,8 @@ namespace DB.Api
                     return "SUBLOOPCOMPONENT";
                 case DecompositionLevel.HvacZoneComponent:
                     return "ZONECOMPONENT";
-                // This level returns the same string as HvacSubLoopComponent, so the string alone
-                // cannot tell the two levels apart.
                 case DecompositionLevel.HvacLoopComponent:
-                    return "SUBLOOPCOMPONENT";
+                    return "LOOPCOMPONENT";
                 case DecompositionLevel.HvacZone:
                     return "ZONE";
                 case DecompositionLevel.HvacSubLoopSubComponent:

@@ -20,6 +20,11 @@ namespace DB.Api
         #endregion
 
         #region Properties - Public
+        public DxfLayers        Layers
+        {
+            get { return new DxfLayers(m_skDxfFile); }
+        }
+
         /// <summary>
         /// Write-only: the engine call shown only sets the height and offers no way to read it
         /// back.

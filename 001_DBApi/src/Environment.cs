@@ -1144,6 +1144,8 @@ namespace DB.Api
       internal void Initialise(SKETCHLib.Sketch skModule)
       {
         m_skModule = skModule;
+        // Each handler listens to the host's event of the same name.
+        m_skModule.DrawingBitmapSelected += OnDrawingBitmapSelected;
       }
 
       /// <summary>
@@ -1204,6 +1206,8 @@ namespace DB.Api
       internal void Initialise(SKETCHLib.Sketch skModule)
       {
         m_skModule = skModule;
+        // Each handler listens to the host's event of the same name.
+        m_skModule.FileSelected += OnFileSelected;
       }
 
       /// <summary>
@@ -1274,6 +1278,59 @@ namespace DB.Api
       internal void Initialise(SKETCHLib.Sketch skModule)
       {
         m_skModule = skModule;
+        // Each handler listens to the host's event of the same name.
+        m_skModule.SolarTime += OnSolarTime;
+        m_skModule.ClippingPlaneOrientationSwitched += OnClippingPlaneOrientationSwitched;
+        m_skModule.AssemblyUpdated += OnAssemblyUpdated;
+        m_skModule.QuantityMeasured += OnQuantityMeasured;
+        m_skModule.UpdateCursorPosition += OnUpdateCursorPosition;
+        m_skModule.UpdateRedoMenuEntry += OnUpdateRedoMenuEntry;
+        m_skModule.UpdateUndoMenuEntry += OnUpdateUndoMenuEntry;
+        m_skModule.WarningCondition += OnWarningCondition;
+        m_skModule.ErrorCondition += OnErrorCondition;
+        m_skModule.EscapeKeyPressed += OnEscapeKeyPressed;
+        m_skModule.ViewChanged += OnViewChanged;
+        m_skModule.DecompositionLevelChanged += OnDecompositionLevelChanged;
+        m_skModule.MiddleMouseButtonUp += OnMiddleMouseButtonUp;
+        m_skModule.MiddleMouseButtonDown += OnMiddleMouseButtonDown;
+        m_skModule.RightMouseButtonDown += OnRightMouseButtonDown;
+        m_skModule.ConstructionLineSelected += OnConstructionLineSelected;
+        m_skModule.RefreshNavigator += OnRefreshNavigator;
+        m_skModule.MoveEnd += OnMoveEnd;
+        m_skModule.MoveBegin += OnMoveBegin;
+        m_skModule.CopyEnd += OnCopyEnd;
+        m_skModule.CopyBegin += OnCopyBegin;
+        m_skModule.HelpRequested += OnHelpRequested;
+        m_skModule.BlockOutlineSelected += OnBlockOutlineSelected;
+        m_skModule.BuildingBlockObjectsSelected += OnBuildingBlockObjectSelected;
+        m_skModule.NullSelection += OnNullSelection;
+        m_skModule.ZoneObjectSelected += OnZoneObjectSelected;
+        m_skModule.LoadAttributes += OnLoadAttributes;
+        m_skModule.ViewRotating += OnViewRotating;
+        m_skModule.ProgressBegin += OnProgressBegin;
+        m_skModule.ProgressStage += OnProgressStage;
+        m_skModule.ProgressEnd += OnProgressEnd;
+        m_skModule.ClearedSelectedObjects += OnClearedSelectedObjects;
+        m_skModule.ZoningCompleted += OnZoningCompleted;
+        m_skModule.HvacLoopComponentSelected += OnHvacLoopComponentSelected;
+        m_skModule.HvacLoopConnectionSelected += OnHvacLoopConnectionSelected;
+        m_skModule.HvacZoneSelected += OnHvacZoneSelected;
+        m_skModule.HvacZoneComponentSelected += OnHvacZoneComponentSelected;
+        m_skModule.HvacZoneSubComponentSelected += OnHvacZoneSubComponentSelected;
+        m_skModule.HvacZoneGroupSelected += OnHvacZoneGroupSelected;
+        m_skModule.HvacSubLoopConnectionSelected += OnHvacSubLoopConnectionSelected;
+        m_skModule.HvacSubLoopSubComponentSelected += OnHvacSubLoopSubComponentSelected;
+        m_skModule.HvacSubLoopComponentSelected += OnHvacSubLoopComponentSelected;
+        m_skModule.HvacSubLoopSelected += OnHvacSubLoopSelected;
+        m_skModule.HvacLoopSelected += OnHvacLoopSelected;
+        m_skModule.PlaneSelected += OnPlaneSelected;
+        m_skModule.AssemblyInstanceSelected += OnAssemblyInstanceSelected;
+        m_skModule.ComponentBlockSelected += OnComponentBlockSelected;
+        m_skModule.OpeningSelected += OnOpeningSelected;
+        m_skModule.SurfaceSelected += OnSurfaceSelected;
+        m_skModule.BuildingSelected += OnBuildingSelected;
+        m_skModule.BuildingBlockSelected += OnBuildingBlockSelected;
+        m_skModule.ZoneSelected += OnZoneSelected;
       }
 
       #region Selection Events
@@ -2150,15 +2207,15 @@ namespace DB.Api
       public bool GotoSystemObject(HvacObjectType type, DecompositionLevel level, ModelIndices modelIndices,
                                          HvacIndices hvacIndices)
       {
-        // Only the building and zone indices come from the model indices; the rest come from the
-        // HVAC indices. Positions must match the native parameter order.
+        // Only the building index comes from the model indices; the rest come from the HVAC
+        // indices. Positions must match the native parameter order.
         return m_skModule.GoToHVACSystemObject(
           HvacObjectHelp.HvacObjectTypeToString(type),
           DecompositionLevelHelp.DecompositionLevelToString(level),
           modelIndices.BuildingIndex, 
           hvacIndices.LoopIndex, 
           hvacIndices.ZoneGroupIndex,
-          modelIndices.ZoneIndex, 
+          hvacIndices.ZoneIndex, 
           hvacIndices.SubLoopIndex,
           hvacIndices.ZoneComponentIndex,
           hvacIndices.SubLoopComponentIndex) != 0;
@@ -2579,6 +2636,20 @@ namespace DB.Api
       internal void Initialise(SKETCHLib.Sketch skModule)
       {
         m_skModule = skModule;
+        // Each handler listens to the host's event of the same name.
+        m_skModule.LmaCalculationCompleted += OnLmaCalculationCompleted;
+        m_skModule.ComfortCalculationCompleted += OnComfortCalculationCompleted;
+        m_skModule.MonitorCellSelected += OnMonitorCellSelected;
+        m_skModule.GridRegionSelected += OnGridRegionSelected;
+        m_skModule.RunCompleted += OnRunCompleted;
+        m_skModule.MemoryRequirements += OnMemoryRequirements;
+        m_skModule.Residuals += OnResiduals;
+        m_skModule.Log += OnLog;
+        m_skModule.MeshingCompleted += OnMeshingCompleted;
+        m_skModule.MeshingProgress += OnMeshingProgress;
+        m_skModule.MeshingStarted += OnMeshingStarted;
+        m_skModule.MeshSliceSelected += OnMeshSliceSelected;
+        m_skModule.AuxCalculationLog += OnAuxCalculationLog;
       }
 
       /// <summary>

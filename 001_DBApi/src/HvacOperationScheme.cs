@@ -38,6 +38,14 @@ namespace DB.Api
 
         #region Public method
         /// <summary>
+        /// Get the <c>HvacOperationRanges</c> list of this scheme.
+        /// </summary>
+        public Collections.HvacOperationRanges Ranges
+        {
+            get { return new Collections.HvacOperationRanges(m_scheme); }
+        }
+
+        /// <summary>
         /// Gets the value of the parameter in the attribute specified by the <paramref name="attributeName"/>.
         /// </summary>
         /// <param name="attributeName">Attribute name</param>

@@ -275,9 +275,7 @@ namespace DB.Api
         {
             Utility.Param.ThrowIfNull(filePath);
 
-            // Unlike the zone export, this returns true only when the COM status is zero, so the
-            // two exports report success in opposite senses.
-            return m_skSite.ExportSlabGeometryToDXFFile(filePath) == 0;
+            return !(m_skSite.ExportSlabGeometryToDXFFile(filePath) == 0);
         }
 
         /// <summary>

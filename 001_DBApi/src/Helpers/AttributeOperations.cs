@@ -108,7 +108,7 @@ namespace DB.Api.Helpers
             Param.ThrowIfNull(skObject, "skObject");
 
             // Any nonzero result counts as true.
-            return skObject.IsAttributeTrue() != 0;
+            return skObject.IsAttributeTrue(name) != 0;
         }
     }
 }
