@@ -55,8 +55,9 @@ namespace DB.Api
         /// </summary>
         public Polygon(IEnumerable<Point3d> vertices)
         {
-            System.Type t = Marshal.GetTypeFromCLSID(new Guid("CC9DC934-FE15-45D7-948C-C5768D17A73B")); // SketchDPointList
-            SketchDPointList pointList = (SketchDPointList)Activator.CreateInstance(t);
+            // Created as Utility.Convert creates its point lists: the class lookup by CLSID needs
+            // COM registration, which only Windows has.
+            SketchDPointList pointList = new SketchDPointList();
 
             foreach (var vert in vertices)
             {
@@ -65,8 +66,7 @@ namespace DB.Api
                 pointList.AddPoint(vert.SketchObject);
             }
 
-            t = Marshal.GetTypeFromCLSID(new Guid("44DE2854-5FFF-44D6-93AA-F71A728CD715")); // SketchDPolygon
-            m_skPolygon = (SketchDPolygon)Activator.CreateInstance(t);
+            m_skPolygon = new SketchDPolygon();
             // Zero from CreatePolygon means the engine rejected the points, and it is raised as a
             // plain Exception.
             if (m_skPolygon.CreatePolygon(pointList) == 0)

@@ -2,7 +2,6 @@
 // state; no geometry engine.
 using System.Collections.Generic;
 using System.Linq;
-using System.Runtime.InteropServices;
 
 namespace SKETCHLib
 {
@@ -13,7 +12,6 @@ namespace SKETCHLib
         public override string ToString() => X + " " + Y + " " + Z;
     }
 
-    [Guid("CC9DC934-FE15-45D7-948C-C5768D17A73B")]
     public class SketchDPointList : SketchDObject
     {
         public List<SketchDPoint> Points = new List<SketchDPoint>();
@@ -31,7 +29,6 @@ namespace SKETCHLib
         public SketchDPolygon GetPolygonFromIndex(int index) => At(Polygons, index);
     }
 
-    [Guid("44DE2854-5FFF-44D6-93AA-F71A728CD715")]
     public class SketchDPolygon : SketchDObject, ISketchDPolygon
     {
         public List<SketchDPoint> Vertices = new List<SketchDPoint>();
