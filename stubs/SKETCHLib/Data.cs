@@ -10,6 +10,7 @@ namespace SKETCHLib
     {
         public string Name;
         public List<string> FieldKeys = new List<string>();
+        public List<string> FieldDefaults = new List<string>();
         public List<string> Categories = new List<string>();
         public List<SketchDRecord> Records = new List<SketchDRecord>();
         public int LastID;
@@ -17,22 +18,23 @@ namespace SKETCHLib
         public SketchDTable(string name, int fieldCount)
         {
             Name = name;
-            for (int i = 1; i <= fieldCount; i++) FieldKeys.Add("Field" + i);
+            for (int i = 1; i <= fieldCount; i++) AddField("Field" + i, "");
         }
 
         public SketchDTable Copy(string name)
         {
-            var copy = new SketchDTable(name, 0) { FieldKeys = FieldKeys.ToList(), Categories = Categories.ToList(), LastID = LastID };
+            var copy = new SketchDTable(name, 0) { FieldKeys = FieldKeys.ToList(), FieldDefaults = FieldDefaults.ToList(), Categories = Categories.ToList(), LastID = LastID };
             copy.Records = Records.Select(r => new SketchDRecord(copy, r.Handle) { Data = r.Data.ToList(), Used = r.Used }).ToList();
             return copy;
         }
 
         /// <summary>
-        /// Adds a field with the value that the records already there take in it.
+        /// Adds a field with the value that records take in it until it is set.
         /// </summary>
         public void AddField(string key, string value)
         {
             FieldKeys.Add(key);
+            FieldDefaults.Add(value);
             foreach (var record in Records) record.Data.Add(value);
         }
 
@@ -77,7 +79,7 @@ namespace SKETCHLib
         {
             Table = table;
             Handle = handle;
-            Data = table.FieldKeys.Select(k => "").ToList();
+            Data = table.FieldDefaults.ToList();
         }
 
         public int GetNumberOfFields() => Data.Count;
