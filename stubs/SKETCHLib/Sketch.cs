@@ -73,6 +73,8 @@ namespace SKETCHLib
 
         #region Events
 
+        // Raised through Raise, which the compiler does not see.
+#pragma warning disable CS0067
         public event _DSketchEvents_DrawingBitmapSelectedEventHandler DrawingBitmapSelected;
         public event _DSketchEvents_FileSelectedEventHandler FileSelected;
         public event _DSketchEvents_SolarTimeEventHandler SolarTime;
@@ -140,6 +142,7 @@ namespace SKETCHLib
         public event _DSketchEvents_MeshingStartedEventHandler MeshingStarted;
         public event _DSketchEvents_MeshSliceSelectedEventHandler MeshSliceSelected;
         public event _DSketchEvents_AuxCalculationLogEventHandler AuxCalculationLog;
+#pragma warning restore CS0067
 
         /// <summary>
         /// Raises the named host event with its arguments, as the host does.
