@@ -161,7 +161,7 @@ namespace SKETCHLib
         /// Makes a model object current, with the indices of its place in the model; 0 when the
         /// model does not hold it.
         /// </summary>
-        internal short Select(object target)
+        internal short SelectObject(object target)
         {
             if (target == null) return 0;
             var buildings = Site.Buildings;
@@ -237,12 +237,12 @@ namespace SKETCHLib
             return -1;
         }
 
-        public short GotoBuilding(int buildingIdx) => Select(At(Site.Buildings, buildingIdx));
-        public short GotoPerimeterBlock(int buildingIdx, int blockIdx) => Select(Block(buildingIdx, blockIdx));
-        public short GotoComponentBlock(int buildingIdx, int blockIdx) => Select(At(At(Site.Buildings, buildingIdx)?.ComponentBlocks, blockIdx));
-        public short GotoZone(int buildingIdx, int blockIdx, int zoneIdx) => Select(Zone(buildingIdx, blockIdx, zoneIdx));
+        public short GotoBuilding(int buildingIdx) => SelectObject(At(Site.Buildings, buildingIdx));
+        public short GotoPerimeterBlock(int buildingIdx, int blockIdx) => SelectObject(Block(buildingIdx, blockIdx));
+        public short GotoComponentBlock(int buildingIdx, int blockIdx) => SelectObject(At(At(Site.Buildings, buildingIdx)?.ComponentBlocks, blockIdx));
+        public short GotoZone(int buildingIdx, int blockIdx, int zoneIdx) => SelectObject(Zone(buildingIdx, blockIdx, zoneIdx));
         public short GotoSurface(int buildingIdx, int blockIdx, int zoneIdx, int surfaceIdx) =>
-            Select(At(Zone(buildingIdx, blockIdx, zoneIdx)?.Surfaces, surfaceIdx));
+            SelectObject(At(Zone(buildingIdx, blockIdx, zoneIdx)?.Surfaces, surfaceIdx));
 
         /// <summary>
         /// Goes to the object at the given indices; 0 when the building is missing.

@@ -46,7 +46,7 @@ namespace SKETCHLib
         /// <summary>
         /// Makes a model object current through the host module; 0 when the model does not hold it.
         /// </summary>
-        protected static short Select(object target) => Sketch.Current?.Select(target) ?? 0;
+        protected static short Select(object target) => Sketch.Current?.SelectObject(target) ?? 0;
 
         public short IsSelected() => Flag(Sketch.Current != null && Sketch.Current.Selected == this);
 
