@@ -15,6 +15,15 @@ namespace SKETCHLib
             AvailableSolarCollectorList;
         public bool UnrestrictedAirLoopFlow;
 
+        /// <summary>
+        /// Whether each zone of a comma-separated list is in the list of available zones.
+        /// </summary>
+        internal static bool AllAvailable(string zoneList, string availableZones)
+        {
+            var available = (availableZones ?? "").Split(',');
+            return zoneList == "" || zoneList.Split(',').All(available.Contains);
+        }
+
         public int GetNumberOfLoops() => Loops.Count;
         public SketchDHVACLoop GetLoopFromIndex(int index) => At(Loops, index);
         public int GetNumberOfZoneGroups() => ZoneGroups.Count;
@@ -63,11 +72,7 @@ namespace SKETCHLib
         public int GetNumberOfOperationSchemes() => OperationSchemes.Count;
         public SketchDHVACOperationScheme GetOperationSchemeFromIndex(int index) => At(OperationSchemes, index);
 
-        public void SetNumberOfOperationSchemes(int numberOfSchemes)
-        {
-            while (OperationSchemes.Count < numberOfSchemes) OperationSchemes.Add(new SketchDHVACOperationScheme());
-            if (numberOfSchemes >= 0 && OperationSchemes.Count > numberOfSchemes) OperationSchemes.RemoveRange(numberOfSchemes, OperationSchemes.Count - numberOfSchemes);
-        }
+        public void SetNumberOfOperationSchemes(int numberOfSchemes) => Resize(OperationSchemes, numberOfSchemes);
 
         SketchDHVACOperationRange Range(int schemeIndex, int rangeIndex) => At(At(OperationSchemes, schemeIndex)?.Ranges, rangeIndex);
         public string GetOperationSchemeEquipmentList(int schemeIndex, int rangeIndex) => Range(schemeIndex, rangeIndex)?.GetEquipmentList();
@@ -175,8 +180,7 @@ namespace SKETCHLib
         /// </summary>
         public short UpdateZoneList(string zoneList)
         {
-            var available = (AvailableZoneList ?? "").Split(',');
-            if (zoneList != "" && zoneList.Split(',').Any(z => !available.Contains(z))) return 0;
+            if (!SketchDHVACNetwork.AllAvailable(zoneList, AvailableZoneList)) return 0;
             ZoneList = zoneList;
             return -1;
         }
@@ -213,8 +217,7 @@ namespace SKETCHLib
         /// </summary>
         public short UpdateZoneList(string zoneList)
         {
-            var available = (AvailableZoneList ?? "").Split(',');
-            if (zoneList != "" && zoneList.Split(',').Any(z => !available.Contains(z))) return 0;
+            if (!SketchDHVACNetwork.AllAvailable(zoneList, AvailableZoneList)) return 0;
             ZoneList = zoneList;
             return -1;
         }
@@ -239,11 +242,7 @@ namespace SKETCHLib
         public int GetNumberOfRanges() => Ranges.Count;
         public SketchDHVACOperationRange GetRangeFromIndex(int index) => At(Ranges, index);
 
-        public void SetNumberOfRanges(int numberOfRanges)
-        {
-            while (Ranges.Count < numberOfRanges) Ranges.Add(new SketchDHVACOperationRange());
-            if (numberOfRanges >= 0 && Ranges.Count > numberOfRanges) Ranges.RemoveRange(numberOfRanges, Ranges.Count - numberOfRanges);
-        }
+        public void SetNumberOfRanges(int numberOfRanges) => Resize(Ranges, numberOfRanges);
     }
 
     public class SketchDHVACOperationRange : SketchDObject

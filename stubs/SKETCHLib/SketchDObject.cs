@@ -36,6 +36,15 @@ namespace SKETCHLib
         protected static T At<T>(List<T> list, int index) where T : class =>
             list != null && index >= 0 && index < list.Count ? list[index] : null;
 
+        /// <summary>
+        /// Adds new items to the list or drops its last ones until it holds count.
+        /// </summary>
+        protected static void Resize<T>(List<T> list, int count) where T : new()
+        {
+            while (list.Count < count) list.Add(new T());
+            if (count >= 0 && list.Count > count) list.RemoveRange(count, list.Count - count);
+        }
+
         protected static short Remove<T>(List<T> list, int index) where T : class
         {
             if (At(list, index) == null) return 0;
