@@ -214,15 +214,9 @@ namespace SKETCHLib
         }
 
         public void GetBoundingBox(ref double minX, ref double minY, ref double minZ, ref double maxX, ref double maxY, ref double maxZ) =>
-            Read(BoundingBox, ref minX, ref minY, ref minZ, ref maxX, ref maxY, ref maxZ);
+            Unpack(BoundingBox, ref minX, ref minY, ref minZ, ref maxX, ref maxY, ref maxZ);
         public void GetInnerVolumeBoundingBox(ref double minX, ref double minY, ref double minZ, ref double maxX, ref double maxY, ref double maxZ) =>
-            Read(InnerVolumeBoundingBox, ref minX, ref minY, ref minZ, ref maxX, ref maxY, ref maxZ);
-
-        static void Read(double[] box, ref double minX, ref double minY, ref double minZ, ref double maxX, ref double maxY, ref double maxZ)
-        {
-            minX = box[0]; minY = box[1]; minZ = box[2];
-            maxX = box[3]; maxY = box[4]; maxZ = box[5];
-        }
+            Unpack(InnerVolumeBoundingBox, ref minX, ref minY, ref minZ, ref maxX, ref maxY, ref maxZ);
 
         public void WriteBodyGeometryToFile(string path) => Record(nameof(WriteBodyGeometryToFile), path);
         public void UpdateGeometry() => Record(nameof(UpdateGeometry));

@@ -325,11 +325,8 @@ namespace SKETCHLib
         public void RemoveAllConstructionLines() => ConstructionLines = 0;
         public int GetNumberOfMeasureLines() => MeasureLines;
         public void RemoveMeasureLines() => MeasureLines = 0;
-        public void GetSiteRange(ref double minX, ref double minY, ref double minZ, ref double maxX, ref double maxY, ref double maxZ)
-        {
-            minX = SiteRange[0]; minY = SiteRange[1]; minZ = SiteRange[2];
-            maxX = SiteRange[3]; maxY = SiteRange[4]; maxZ = SiteRange[5];
-        }
+        public void GetSiteRange(ref double minX, ref double minY, ref double minZ, ref double maxX, ref double maxY, ref double maxZ) =>
+            Unpack(SiteRange, ref minX, ref minY, ref minZ, ref maxX, ref maxY, ref maxZ);
 
         public string GetCommand() => Command;
         public SketchDCommand GetCommandObject(string command) => Commands.TryGetValue(command, out var value) ? value : null;
@@ -501,7 +498,7 @@ namespace SKETCHLib
         {
             var r = At(ACERegions, index);
             if (r == null) return 0;
-            x = r[0]; y = r[1]; z = r[2]; dx = r[3]; dy = r[4]; dz = r[5];
+            Unpack(r, ref x, ref y, ref z, ref dx, ref dy, ref dz);
             return -1;
         }
 
@@ -525,8 +522,7 @@ namespace SKETCHLib
                                           ref double availableMemory, ref double maximumAspectRatio)
         {
             if (GridStatistics == null) return 0;
-            cellsInX = GridStatistics[0]; cellsInY = GridStatistics[1]; cellsInZ = GridStatistics[2];
-            requiredMemory = GridStatistics[3]; availableMemory = GridStatistics[4]; maximumAspectRatio = GridStatistics[5];
+            Unpack(GridStatistics, ref cellsInX, ref cellsInY, ref cellsInZ, ref requiredMemory, ref availableMemory, ref maximumAspectRatio);
             return -1;
         }
 

@@ -33,6 +33,15 @@ namespace SKETCHLib
 
         protected static short Flag(bool value) => (short)(value ? -1 : 0);
 
+        /// <summary>
+        /// Hands six values out through the host's ref parameters, in order.
+        /// </summary>
+        protected static void Unpack(double[] values, ref double a, ref double b, ref double c, ref double d, ref double e, ref double f)
+        {
+            a = values[0]; b = values[1]; c = values[2];
+            d = values[3]; e = values[4]; f = values[5];
+        }
+
         protected static T At<T>(List<T> list, int index) where T : class =>
             list != null && index >= 0 && index < list.Count ? list[index] : null;
 
