@@ -1894,7 +1894,7 @@ namespace DB.Api
       /// </summary>
       public bool CreateNewBuilding()
       {
-        return m_skModule.CreateNewBuilding() != 0;
+        return m_skModule.CreateNewBuilding() >= 0;
       }
 
       /// <summary>

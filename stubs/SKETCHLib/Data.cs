@@ -1,5 +1,7 @@
 // Stands in for the host's SKETCHLib module, which is not rebuilt: tables, records and the other
-// data objects as plain state; the host's file formats are not read or written.
+// data objects as plain state; the host's file formats are not read or written, and a table is
+// saved in a plain text form that SketchDObject.AddTableFromFile reads back.
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -65,7 +67,31 @@ namespace SKETCHLib
         public short RemoveRecordByIndex(int index) => Remove(Records, index);
         public short RemoveRecordByHandle(int handle) => Flag(Records.Remove(GetRecordFromHandle(handle)));
         public int GetUniqueID(int unused) => ++LastID;
-        public short SaveAsTextFile(string path) => Record(nameof(SaveAsTextFile), path);
+
+        /// <summary>
+        /// Writes the field keys, their defaults, then one line per record, each tab-separated;
+        /// 0 when the file cannot be written.
+        /// </summary>
+        public short SaveAsTextFile(string path)
+        {
+            var lines = new[] { FieldKeys, FieldDefaults }.Concat(Records.Select(r => r.Data)).Select(l => string.Join("\t", l));
+            try { File.WriteAllLines(path, lines); }
+            catch (Exception e) when (e is IOException || e is UnauthorizedAccessException) { return 0; }
+            return -1;
+        }
+
+        /// <summary>
+        /// Reads a table back from the form SaveAsTextFile writes; null when the text holds no fields.
+        /// </summary>
+        public static SketchDTable FromTextFile(string name, string path)
+        {
+            var lines = File.ReadAllLines(path).Select(l => l.Split('\t')).ToList();
+            if (lines.Count < 2 || lines[0].Length != lines[1].Length) return null;
+            var table = new SketchDTable(name, 0);
+            for (int i = 0; i < lines[0].Length; i++) table.AddField(lines[0][i], lines[1][i]);
+            foreach (var data in lines.Skip(2)) table.AddRecord().Data = data.ToList();
+            return table;
+        }
     }
 
     public class SketchDRecord : SketchDObject

@@ -82,7 +82,29 @@ namespace SKETCHLib
         /// <summary>
         /// Keeps the building as it is now among its bookmarks.
         /// </summary>
-        public void CreateBookmark() => Bookmarks.Add((SketchDBuilding)MemberwiseClone());
+        public void CreateBookmark() => Bookmarks.Add(Copy());
+
+        /// <summary>
+        /// The building with lists of its own, holding what its lists hold now, and no bookmarks.
+        /// </summary>
+        public SketchDBuilding Copy()
+        {
+            var copy = (SketchDBuilding)MemberwiseClone();
+            copy.PerimeterBlocks = PerimeterBlocks.ToList();
+            copy.ComponentBlocks = ComponentBlocks.ToList();
+            copy.SolarCollectors = SolarCollectors.ToList();
+            copy.Planes = Planes.ToList();
+            copy.AssemblyInstances = AssemblyInstances.ToList();
+            copy.Bookmarks = new List<SketchDBuilding>();
+            copy.SimpleHVACComponents = SimpleHVACComponents.ToList();
+            copy.PrimaryGeometryPolygons = new SketchDPolygonList { Polygons = PrimaryGeometryPolygons.Polygons.ToList() };
+            copy.Attributes = new Dictionary<string, string>(Attributes);
+            copy.HardAttributes = HardAttributes.ToList();
+            copy.AttributeDataObjects = AttributeDataObjects.ToList();
+            copy.Tables = Tables.Select(t => t.Copy(t.Name)).ToList();
+            copy.Calls = new List<string>();
+            return copy;
+        }
         public int GetNumberOfBookmarks() => Bookmarks.Count;
         public SketchDBuilding GetBookmark(int index) => At(Bookmarks, index);
         public void RemoveBookmark(int index) => Remove(Bookmarks, index);

@@ -32,7 +32,8 @@ namespace SKETCHLib
         public List<SketchDWarning> Warnings = new List<SketchDWarning>();
 
         public bool ActiveProject;
-        public string Command = "";
+        // The host starts in, and resets to, selecting items.
+        public string Command = "SELECTITEM";
         public int EditMode, BooleanBlockType, DecompositionLevel, ConstructionLines, MeasureLines;
         public short ViewType;
         public bool ProtractorActive, OpeningSelectedAtBuilding, ObjectSelectedAtBuilding, FloatingPartition;
@@ -344,7 +345,7 @@ namespace SKETCHLib
 
         public short ResetCommand()
         {
-            Command = "";
+            Command = "SELECTITEM";
             return -1;
         }
 
@@ -361,7 +362,7 @@ namespace SKETCHLib
         {
             var bookmark = At(At(Site.Buildings, buildingIdx)?.Bookmarks, bookmarkIdx);
             if (bookmark == null) return 0;
-            Site.Buildings.Add(bookmark);
+            Site.Buildings.Add(bookmark.Copy());
             return -1;
         }
 

@@ -108,14 +108,15 @@ namespace SKETCHLib
         }
 
         /// <summary>
-        /// The host reads the table's structure from its own file format; here the table is added
-        /// empty once the file is found.
+        /// Adds the table that SketchDTable.SaveAsTextFile wrote to the file; 0 when the file is
+        /// missing or not in that form.
         /// </summary>
         public int AddTableFromFile(string tableName, string filePath)
         {
-            if (!File.Exists(filePath)) return 0;
-            Tables.Add(new SketchDTable(tableName, 0));
-            return Record(nameof(AddTableFromFile), tableName, filePath);
+            var table = File.Exists(filePath) ? SketchDTable.FromTextFile(tableName, filePath) : null;
+            if (table == null) return 0;
+            Tables.Add(table);
+            return -1;
         }
 
         public SketchDTable GetTable(string tableName) => Tables.FirstOrDefault(t => t.Name == tableName);

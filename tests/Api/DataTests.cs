@@ -69,8 +69,19 @@ namespace Tests.Api
             Assert.Equal(1, rooms.Fields["Use"]);
             Assert.Equal("Use", rooms.Records[0].GetKeyFromIndex(1));
             Assert.Null(rooms.Records["Hall"]);
-            Assert.True(rooms.SaveToFile("rooms.txt"));
-            Assert.Contains("SaveAsTextFile(rooms.txt)", sketch.Site.Tables[0].Calls);
+            var saved = Path.GetTempFileName();
+            try
+            {
+                Assert.True(rooms.SaveToFile(saved));
+                var added = site.AddTableFromFile("Saved", saved);
+                Assert.Equal(new[] { "Field1", "Use" }, added.Fields);
+                Assert.Equal(new[] { "Office", "Store" }, added.Records.Select(r => r[0]));
+                Assert.Equal("work", added.Records["Office"]["Use"]);
+            }
+            finally
+            {
+                File.Delete(saved);
+            }
 
             sketch.Site.Tables[0].Categories.Add("General");
             rooms.Categories[0] = "Spaces";
@@ -105,7 +116,7 @@ namespace Tests.Api
             var file = Path.GetTempFileName();
             try
             {
-                Assert.Empty(site.AddTableFromFile("Imported", file).Records);
+                Assert.Throws<Exception>(() => site.AddTableFromFile("Imported", file));
             }
             finally
             {

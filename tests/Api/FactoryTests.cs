@@ -33,6 +33,10 @@ namespace Tests.Api
             Assert.Equal(3, environment.Site.Buildings[1].BuildingBlocks.Single().Zones.Count);
             Assert.True(factory.CreateNewBuilding());
             Assert.Equal(3, environment.Site.Buildings.Count);
+
+            var empty = Host.Start(new Sketch());
+            Assert.True(empty.FactoryOperations.CreateNewBuilding());
+            Assert.Single(empty.Site.Buildings);
         }
 
         [Fact]
@@ -42,9 +46,14 @@ namespace Tests.Api
             var building = environment.Site.Buildings[0];
 
             building.CreateBookmark();
+            building.CreateNgPerimeterBlock(2);
             Assert.Single(building.Bookmarks);
-            Assert.Equal("Office", environment.Site.GetBookmarkedBuilding(0, 0).BuildingBlocks[0].Zones[0].Name);
+            var bookmark = environment.Site.GetBookmarkedBuilding(0, 0);
+            Assert.Equal("Office", bookmark.BuildingBlocks.Single().Zones[0].Name);
+            Assert.Empty(bookmark.Bookmarks);
             Assert.True(environment.FactoryOperations.CreateBuildingFromBookmark(0, 0));
+            environment.Site.Buildings[1].CreateNgPerimeterBlock(1);
+            Assert.Single(bookmark.BuildingBlocks);
             Assert.False(environment.FactoryOperations.CreateBuildingFromBookmark(0, 1));
             Assert.Equal(2, environment.Site.Buildings.Count);
             building.Bookmarks.Remove(0);

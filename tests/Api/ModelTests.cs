@@ -173,6 +173,17 @@ namespace Tests.Api
             Assert.Equal("Store", block.GetZoneFromPerimeter(points).Name);
             Assert.Null(block.GetZoneFromPerimeter(points.Take(3)));
             Assert.Throws<Exception>(() => new Polygon(points.Take(2)));
+
+            Assert.Equal(new[] { 4.0, 8.0, 2.0 }, new[] { polygon.Area, polygon.Perimeter, polygon.LengthOfLongestEdge });
+            var point = block.Zones[0].FloorPolygons[0].Vertices.First();
+            point.X = 1;
+            point.Y = 1;
+            Assert.True(polygon.Contains(point));
+            point.Z = 1;
+            Assert.False(polygon.Contains(point));
+            point.Z = 0;
+            point.X = 3;
+            Assert.False(polygon.Contains(point));
         }
 
         [Fact]

@@ -59,6 +59,7 @@ namespace Tests.Api
             Assert.Equal(0, environment.MeasureLinesCount);
             Assert.True(environment.BeginEditMode());
             Assert.True(environment.ResetCommand());
+            Assert.Same(Command.SelectItem, environment.CurrentCommand);
             Assert.True(environment.SetSystemColour(ColouredObject.Highlight, 255, 0, 0));
             Assert.Contains("UndoOperation()", sketch.Calls);
             Assert.Contains("SetSystemColour(2,255,0,0)", sketch.Calls);
