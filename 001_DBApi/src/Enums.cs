@@ -323,6 +323,12 @@ namespace DB.Api
 		LoopComponent = 9
 	}
 
+	public enum HvacLoopTemperatureType
+	{
+		Fixed = 0,
+		Variable = 1
+	}
+
 	public enum HvacPlantLoopType
 	{
 		HotWater = 0,

@@ -1126,10 +1126,8 @@ namespace DB.Api
 
       public void Dispose()
       {
-        // A second Dispose call returns here, so ReleaseComObject runs at most once per instance.
+        // The host owns the shared native module, so only this reference is dropped.
         if (m_skModule == null) return;
-        // Decrements the runtime callable wrapper's reference count for the shared native module.
-        Marshal.ReleaseComObject(m_skModule);
         m_skModule = null;
       }
     }
@@ -1189,9 +1187,8 @@ namespace DB.Api
       /// </summary>
       public void Dispose()
       {
-        // Guard so the release below runs at most once per instance.
+        // The host owns the shared native module, so only this reference is dropped.
         if (m_skModule == null) return;
-        Marshal.ReleaseComObject(m_skModule);
         m_skModule = null;
       }
     }
@@ -1261,9 +1258,8 @@ namespace DB.Api
       /// </summary>
       public void Dispose()
       {
-        // Guard so the release below runs at most once per instance.
+        // The host owns the shared native module, so only this reference is dropped.
         if (m_skModule == null) return;
-        Marshal.ReleaseComObject(m_skModule);
         m_skModule = null;
       }
     }
@@ -1870,9 +1866,8 @@ namespace DB.Api
       /// </summary>
       public void Dispose()
       {
-        // Guard so the release below runs at most once per instance.
+        // The host owns the shared native module, so only this reference is dropped.
         if (m_skModule == null) return;
-        Marshal.ReleaseComObject(m_skModule);
         m_skModule = null;
       }
     }
@@ -1964,9 +1959,8 @@ namespace DB.Api
       /// </summary>
       public void Dispose()
       {
-        // Guard so the release below runs at most once per instance.
+        // The host owns the shared native module, so only this reference is dropped.
         if (m_skModule == null) return;
-        Marshal.ReleaseComObject(m_skModule);
         m_skModule = null;
       }
     }
@@ -2013,9 +2007,8 @@ namespace DB.Api
       /// </summary>
       public void Dispose()
       {
-        // Guard so the release below runs at most once per instance.
+        // The host owns the shared native module, so only this reference is dropped.
         if (m_skModule == null) return;
-        Marshal.ReleaseComObject(m_skModule);
         m_skModule = null;
       }
     }
@@ -2234,9 +2227,8 @@ namespace DB.Api
       /// </summary>
       public void Dispose()
       {
-        // Guard so the release below runs at most once per instance.
+        // The host owns the shared native module, so only this reference is dropped.
         if (m_skModule == null) return;
-        Marshal.ReleaseComObject(m_skModule);
         m_skModule = null;
       }
     }
@@ -2286,9 +2278,8 @@ namespace DB.Api
 
       public void Dispose()
       {
-        // Guard so the release below runs at most once per instance.
+        // The host owns the shared native module, so only this reference is dropped.
         if (m_skModule == null) return;
-        Marshal.ReleaseComObject(m_skModule);
         m_skModule = null;
       }
     }
@@ -2453,9 +2444,8 @@ namespace DB.Api
       /// </summary>
       public void Dispose()
       {
-        // Guard so the release below runs at most once per instance.
+        // The host owns the shared native module, so only this reference is dropped.
         if (m_skModule == null) return;
-        Marshal.ReleaseComObject(m_skModule);
         m_skModule = null;
       }
     }
@@ -3155,9 +3145,8 @@ namespace DB.Api
 
       public void Dispose()
       {
-        // Guard so the release below runs at most once per instance.
+        // The host owns the shared native module, so only this reference is dropped.
         if (m_skModule == null) return;
-        Marshal.ReleaseComObject(m_skModule);
         m_skModule = null;
       }
     }

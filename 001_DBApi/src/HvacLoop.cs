@@ -119,11 +119,9 @@ namespace DB.Api
         /// A fixed supply temperature setting generates constant temperature water. 
         /// A variable supply temperature setting automatically adjusts the supply temperature according to the outdoor air temperature.
         /// </remarks>
-        public HvacPlantLoopType LoopTemperatureType
+        public HvacLoopTemperatureType LoopTemperatureType
         {
-            // The result is read as the plant loop type enum, which also describes fixed or
-            // variable supply temperature.
-            get { return (HvacPlantLoopType)m_skLoop.GetLoopTemperatureType(); }
+            get { return (HvacLoopTemperatureType)m_skLoop.GetLoopTemperatureType(); }
         }
 
         /// <summary>

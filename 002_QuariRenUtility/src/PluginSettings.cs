@@ -121,8 +121,8 @@ namespace QuariRen.Utility
                     foreach (string setting in loaded_settings)
                     {
                         string[] pair = setting.Split(',');
-                        // A line with no comma throws here, and the catch below then fails the
-                        // whole load and keeps the previous settings.
+                        // A line with no comma, such as a blank line, holds no setting.
+                        if (pair.Length < 2) continue;
                         settings[pair[0]] = pair[1];
                     }
 

@@ -22,7 +22,7 @@ namespace Tests.Api
             boiler.SubComponents.Add(new SketchDHVACComponent { Handle = 22 });
             var supply = new SketchDHVACSubLoop { Type = (int)HvacLoopType.Plant };
             supply.Components.Add(boiler);
-            var loop = new SketchDHVACLoop { Type = (int)HvacLoopType.Plant, Handle = 11, SupplySubLoop = supply };
+            var loop = new SketchDHVACLoop { Type = (int)HvacLoopType.Plant, Handle = 11, SupplySubLoop = supply, LoopTemperatureType = 1 };
             supply.ParentLoop = loop;
             boiler.ParentSubLoop = supply;
             var scheme = new SketchDHVACOperationScheme();
@@ -48,6 +48,7 @@ namespace Tests.Api
 
             var loop = network.Loops.Single();
             Assert.Equal(HvacLoopType.Plant, loop.LoopType);
+            Assert.Equal(HvacLoopTemperatureType.Variable, loop.LoopTemperatureType);
             var boiler = loop.SupplySubLoop.Components.Single();
             Assert.Equal(HvacComponentType.Boiler, boiler.ComponentType);
             Assert.Equal(22, boiler.SubComponents.Single().Handle);

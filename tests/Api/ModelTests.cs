@@ -51,6 +51,7 @@ namespace Tests.Api
             Assert.Equal(8, wall.Adjacencies.Single().ZoneHandle);
             Assert.Equal(4, building.ComponentBlocks.Single().Surfaces.Single().Area);
             Assert.True(building.Planes.Single().IsGbXmlSurface);
+            building.AssemblyInstances.Dispose();
             Assert.Equal("Desk", building.AssemblyInstances.Single().AssemblyName);
 
             Assert.True(building.BuildingBlocks[0].Zones[1].SelectSurface(0) == false);

@@ -24,6 +24,9 @@ namespace Tests.Api
             Assert.Equal("energyplus/in.idf", environment.EnergyPlusInputIdfPath);
             Assert.Equal("energyplus/Energy+.idd", environment.EnergyPlusInputIddPath);
             Assert.True(environment.IsActiveProject);
+
+            environment.Dispose();
+            Assert.True(Host.Start(sketch).IsActiveProject);
         }
 
         [Fact]

@@ -13,7 +13,7 @@ namespace Tests.Utility
         [Fact]
         public void ReadsAndWritesBackTheFileBesideTheAssembly()
         {
-            File.WriteAllText(SettingsPath, "server,alpha\nport,81\n");
+            File.WriteAllText(SettingsPath, "server,alpha\n\nport,81\n");
             try
             {
                 var settings = new PluginSettings();

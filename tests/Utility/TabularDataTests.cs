@@ -22,8 +22,9 @@ namespace Tests.Utility
             table.TableTitle = "Zones";
             table.BeforeTable = "Level 1";
             table.AfterTable = "End";
+            table.SetTableRow(2, new[] { "Store \"B\"", "1,200" });
 
-            Assert.Equal("Zones\nLevel 1\n\"Zone\",\"Area\"\n\"Office\",12.5\n\"Store\",7\nEnd\n", table.GetTableAsCSV());
+            Assert.Equal("Zones\nLevel 1\n\"Zone\",\"Area\"\n\"Office\",12.5\n\"Store \"\"B\"\"\",\"1,200\"\nEnd\n", table.GetTableAsCSV());
         }
 
         [Fact]

@@ -88,9 +88,8 @@ namespace DB.Api.Collections
         {
             if(m_skObject != null)
             {
-                // Releasing here also releases the building or block passed in, so the owner must
-                // not use that COM object after this.
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_skObject);
+                // The building or block passed in stays its owner's, so only this reference is
+                // dropped.
                 m_skObject = null;
             }
 

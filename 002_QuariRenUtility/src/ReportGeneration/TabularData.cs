@@ -167,16 +167,17 @@ namespace QuariRen.Utility.ReportGeneration
 
                 for (int i = 0; i < thisrow.Length; i++)
                 {
-                    // Cells that parse as a number under the current culture are written bare and
-                    // everything else is put in double quotes; embedded quotes are not doubled.
-                    if (double.TryParse(thisrow[i], out x))
+                    // Cells that parse as a number under the current culture and hold no comma are
+                    // written bare and everything else is put in double quotes, embedded quotes
+                    // doubled.
+                    if (double.TryParse(thisrow[i], out x) && !thisrow[i].Contains(","))
                     {
                         csvrow.Append(thisrow[i]);  // number, no quotes
                     }
                     else
                     {
                         csvrow.Append(@"""");
-                        csvrow.Append(thisrow[i]);
+                        csvrow.Append(thisrow[i]?.Replace(@"""", @""""""));
                         csvrow.Append(@"""");
                     }
 
