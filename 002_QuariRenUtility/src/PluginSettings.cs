@@ -116,11 +116,11 @@ namespace QuariRen.Utility
                     // load the file and parse the settings
                     string[] loaded_settings = File.ReadAllLines(filepath);
 
-                    // Only the first two comma fields are kept, so a value containing a comma is
-                    // cut short, and a later line with the same key wins.
+                    // The key ends at the first comma and the value keeps any later commas; a later
+                    // line with the same key wins.
                     foreach (string setting in loaded_settings)
                     {
-                        string[] pair = setting.Split(',');
+                        string[] pair = setting.Split(new[] { ',' }, 2);
                         // A line with no comma, such as a blank line, holds no setting.
                         if (pair.Length < 2) continue;
                         settings[pair[0]] = pair[1];
@@ -147,8 +147,8 @@ namespace QuariRen.Utility
 
                 foreach (string key in plugin_settings.Keys)
                 {
-                    // Values are written without escaping, so a comma or newline in a value will
-                    // not read back the same.
+                    // Values are written without escaping, so a newline in a value will not read
+                    // back the same.
                     saveset.AppendFormat("{0},{1}\n", key, plugin_settings[key]);
                 }
 

@@ -13,16 +13,17 @@ namespace Tests.Utility
         [Fact]
         public void ReadsAndWritesBackTheFileBesideTheAssembly()
         {
-            File.WriteAllText(SettingsPath, "server,alpha\n\nport,81\n");
+            File.WriteAllText(SettingsPath, "server,alpha\n\nport,81\nhosts,a,b\n");
             try
             {
                 var settings = new PluginSettings();
                 Assert.True(settings.have_settings);
                 Assert.Equal("alpha", settings.GetSetting("server"));
+                Assert.Equal("a,b", settings.GetSetting("hosts"));
                 Assert.Equal("", settings.GetSetting("missing"));
 
                 Assert.True(settings.UpdateSetting("port", "82"));
-                Assert.Equal("server,alpha\nport,82\n", File.ReadAllText(SettingsPath));
+                Assert.Equal("server,alpha\nport,82\nhosts,a,b\n", File.ReadAllText(SettingsPath));
                 Assert.Equal("82", new PluginSettings().GetSetting("port"));
             }
             finally
