@@ -29,11 +29,11 @@ namespace DB.Api.Collections
             get
             {
                 // The field is not null-checked here, so after Dispose only Count returns a value.
-                SKETCHLib.SketchDRecord skRevord = m_skTable.GetRecordFromIndex(index);
-                if (skRevord == null)
+                SKETCHLib.SketchDRecord skRecord = m_skTable.GetRecordFromIndex(index);
+                if (skRecord == null)
                     return null;
 
-                return new Record(skRevord);
+                return new Record(skRecord);
             }
         } 
         
@@ -45,11 +45,11 @@ namespace DB.Api.Collections
                 // engine as a null record and are returned as null.
                 Param.ThrowIfNull(name);
 
-                SKETCHLib.SketchDRecord skRevord = m_skTable.GetRecordFromName(name);
-                if (skRevord == null)
+                SKETCHLib.SketchDRecord skRecord = m_skTable.GetRecordFromName(name);
+                if (skRecord == null)
                     return null;
 
-                return new Record(skRevord);
+                return new Record(skRecord);
             }
         }
 
@@ -71,11 +71,11 @@ namespace DB.Api.Collections
         public Record GetRecordFromHandle(int handle)
         {
             // A handle with no matching record yields null rather than an exception.
-            SKETCHLib.SketchDRecord skRevord = m_skTable.GetRecordFromHandle(handle);
-            if (skRevord == null)
+            SKETCHLib.SketchDRecord skRecord = m_skTable.GetRecordFromHandle(handle);
+            if (skRecord == null)
                 return null;
 
-            return new Record(skRevord);
+            return new Record(skRecord);
         }
 
         internal Records(SKETCHLib.SketchDTable skTable)

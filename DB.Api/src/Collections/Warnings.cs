@@ -9,14 +9,14 @@ namespace DB.Api.Collections
     /// </summary>
     public class Warnings : IReadOnlyList<Warning>, IDisposable
     {
-        private SKETCHLib.Sketch m_skModel;
+        private SKETCHLib.Sketch m_skModule;
 
         public Warning this[int index]
         {
             get
             {
                 // A null warning from the engine is returned as null instead of being wrapped.
-                SKETCHLib.SketchDWarning skWarn = m_skModel.GetWarningFromIndex(index);
+                SKETCHLib.SketchDWarning skWarn = m_skModule.GetWarningFromIndex(index);
                 if (skWarn == null)
                     return null;
 
@@ -28,8 +28,8 @@ namespace DB.Api.Collections
         {
             get
             {
-                if (m_skModel != null)
-                    return m_skModel.GetNumberOfWarnings();
+                if (m_skModule != null)
+                    return m_skModule.GetNumberOfWarnings();
 
                 return 0;
             }
@@ -50,18 +50,18 @@ namespace DB.Api.Collections
             return GetEnumerator();
         }
 
-        internal Warnings(SKETCHLib.Sketch skModel)
-        { m_skModel = skModel; }
+        internal Warnings(SKETCHLib.Sketch skModule)
+        { m_skModule = skModule; }
 
         #region IDisposable Support
         public void Dispose()
         {
-            if (m_skModel != null)
+            if (m_skModule != null)
             {
-                // This releases the model object itself. Other wrappers sharing its runtime
+                // This releases the module object itself. Other wrappers sharing its runtime
                 // wrapper lose it too.
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_skModel);
-                m_skModel = null;
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_skModule);
+                m_skModule = null;
             }
         }
         #endregion
