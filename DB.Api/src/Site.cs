@@ -119,9 +119,7 @@ namespace DB.Api
             // collection.
             int index = m_skModule.CreateNewBuilding();
 
-            Building building = Buildings[index];
-
-            return building;
+            return Buildings[index];
         }
 
         #region Tables
