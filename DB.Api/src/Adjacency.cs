@@ -25,7 +25,7 @@ namespace DB.Api
         /// The maximum number of vertices that can be returned in <see cref="PolygonsIncludingFrames"/>
         /// or <see cref="PolygonsExcludingFrames"/>
         /// </summary>
-        private const int MaxVerts = 2147483647;
+        private const int MaxVerts = int.MaxValue;
 
 
 

@@ -49,7 +49,7 @@ namespace DB.Api
         {
             // The second argument selects the polygon form: 0 asks for untriangulated polygons and
             // 1 for triangulated ones. Both calls use MaxVerts as the vertex limit.
-            get { return new Polygons(m_skBlock.GetEPPolygonList(MaxVerts, 0)); }
+            get { return new Polygons(m_skBlock.GetEPPolygonList(MaxVerts, (int)PolyType.Polygon)); }
         }
 
         /// <summary>
@@ -57,7 +57,7 @@ namespace DB.Api
         /// </summary>
         public Polygons                 ShadingPolygonsTriangulated
         {
-            get { return new Polygons(m_skBlock.GetEPPolygonList(MaxVerts, 1)); }
+            get { return new Polygons(m_skBlock.GetEPPolygonList(MaxVerts, (int)PolyType.TriangulatedPolygon)); }
         }
 
         /// <summary>

@@ -126,7 +126,7 @@ namespace DB.Api
         /// int.MaxValue, passed as the vertex limit to GetEPPolygonList, so the limit is the
         /// largest an int can carry.
         /// </summary>
-        private const int MaxVerts = 2147483647;
+        private const int MaxVerts = int.MaxValue;
 
         private SketchDPlane m_skPlane;
 
