@@ -2031,8 +2031,7 @@ namespace DB.Api
           // The native layer reports the HVAC object type as a numeric string. int.Parse throws on
           // a null or non-numeric string, and the parsed number is cast to the enum without a
           // range check.
-          int n = int.Parse(hvacObjType);
-          return (HvacObjectType) n;
+          return (HvacObjectType) int.Parse(hvacObjType);
         }
       }
 
@@ -2190,8 +2189,7 @@ namespace DB.Api
       /// </summary>
       public bool IsValidEditObjectSelected()
       {
-        int ret = m_skModule.IsValidHVACEditObjectSelected();
-        return ret != 0;
+        return m_skModule.IsValidHVACEditObjectSelected() != 0;
       }
 
       /// <summary>
@@ -2264,8 +2262,7 @@ namespace DB.Api
       /// </summary>
       public bool ContainsOpenManifold()
       {
-        int ret = m_skModule.ModelContainsOpenManifold();
-        return ret != 0;
+        return m_skModule.ModelContainsOpenManifold() != 0;
       }
 
       /// <summary>
